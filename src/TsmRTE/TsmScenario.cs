@@ -9,7 +9,6 @@ namespace TsmRTE {
 // - Native method call
 // - Control, i.e. choice
 // ************************************************************************
-public enum TsmScenItemKind { RELEASE_CB_MSG, RELEASE_CB_RV2, RELEASE_MSG, RELEASE_RV2, NATIVE, CHOICE, QO, };
 
 public class TsmScenItem {
 public TsmScenItemKind Kind;

@@ -609,7 +609,7 @@ namespace TsmRTE
         public static bool QueueOverflow(int QueueCount)
         {
             // An overflow is recorded as a QO item in the scenario. The flag stays set until
-            // Verify handles it.
+            // Verify or Simulate handles it.
             if (QueueCount >= mMaximumQueueSize)
             {
                 TsmScenItem oItem = new TsmScenItem();
@@ -919,6 +919,15 @@ namespace TsmRTE
                 {
                     ReplayScenItem(oItem);
                     CheckAllThreadsWaiting();
+                }
+
+                // As in Verify, an overflowed step is counted and not walked further: the next
+                // loop starts afresh.
+                if (mbQueueOverflow)
+                {
+                    mbQueueOverflow = false;
+                    TsmRecorder.QueueOverflow();
+                    continue;
                 }
 
                 bool bClient = TsmThreadState.WAITING_MSG == CbThreadData.State;

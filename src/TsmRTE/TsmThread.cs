@@ -154,7 +154,6 @@ public void ASyncCall ( TsmEnvelope oEnvelope ) {
 }
 
 // SyncCall APPEL ( Sync )
-[MethodImpl(MethodImplOptions.Synchronized)]
 public void SyncCall( TsmEnvelope oEnvelope ) {
 	// Only one synchronous call per server thread is in flight at a time; others block here.
 	ExclusiveLock();
