@@ -17,10 +17,10 @@ namespace Howlers {
 	    mNrComponents = 2;
 	    mComponents   = new TsmComponent[2];
 
-	    ExecEnv1 = new Com_0002_0008 (null, "ExecEnv1");
+	    ExecEnv1 = new Com_0002_0008 (this, "ExecEnv1");
 	    mComponents[0] = ExecEnv1;
 
-	    ExecEnv2 = new Com_0002_0003 (null, "ExecEnv2");
+	    ExecEnv2 = new Com_0002_0003 (this, "ExecEnv2");
 	    mComponents[1] = ExecEnv2;
 	}
 }

@@ -28,8 +28,8 @@ namespace TsmRTE
 		}
 
 		/// <summary>
-		/// Entering starts the nested machine with ENTER. Both checks are separate ifs, so a FINAL
-		/// handled first can still lead to the QUIT step.
+		/// Entering starts the nested machine with ENTER; FINAL or QUIT from it turns into one
+		/// triggerless step, as in ExecuteTrigger.
 		/// </summary>
 		public override void Initial(TsmHandler oHandler)
 		{
@@ -37,7 +37,7 @@ namespace TsmRTE
 			oFsm.ExecuteHandler(oHandler);
 			if (oHandler.Action == TsmHandlerAction.FINAL)
 				ExecuteTriggerless(oHandler);
-			if (oHandler.Action == TsmHandlerAction.QUIT)
+			else if (oHandler.Action == TsmHandlerAction.QUIT)
 				ExecuteTriggerless(oHandler);
 		}
 

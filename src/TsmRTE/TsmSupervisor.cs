@@ -22,13 +22,13 @@ namespace TsmRTE
     {
         private int mNrAnnounce = 0;
         private int mNrAbandon = 0;
-        private Semaphore mSem = new Semaphore(0, 16);
+        private Semaphore mSem = new Semaphore(0, int.MaxValue);
 
         public void Wait()
         {
             // Waits until every Announce has a matching Abandon. Each Abandon releases the
-            // semaphore once, so the loop checks the counts again after each wake. The semaphore
-            // can hold at most 16 pending releases.
+            // semaphore once, so the loop checks the counts again after each wake. Releases that no
+            // Wait consumes stay pending, so the semaphore has no practical maximum.
             while (mNrAnnounce != mNrAbandon)
             {
                 mSem.WaitOne();

@@ -101,9 +101,9 @@ namespace Howlers.Tests
 			Assert.Equal(Findings, oRun.Summary("TismLog_0001.txt").Skip(2).Take(Findings.Length));
 
 			string[] aSeq = File.ReadLines(Path.Combine(oRun.Dir, "TismSeq_0001.txt")).ToArray();
-			Assert.Contains("Class,( ExecEnv1 > Slave > InsSlaveServer ),4", aSeq);
-			Assert.Contains("Class,( ExecEnv2 > MySystem2 > Howlers > Howlers ),5", aSeq);
-			Assert.Contains("Class,( ExecEnv2 > Checker > InsCheckerServer ),8", aSeq);
+			Assert.Contains("Class,( Xmi > ExecEnv1 > Slave > InsSlaveServer ),4", aSeq);
+			Assert.Contains("Class,( Xmi > ExecEnv2 > MySystem2 > Howlers > Howlers ),5", aSeq);
+			Assert.Contains("Class,( Xmi > ExecEnv2 > Checker > InsCheckerServer ),8", aSeq);
 		}
 
 		[Fact]

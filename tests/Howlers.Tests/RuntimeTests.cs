@@ -123,6 +123,55 @@ namespace Howlers.Tests
 			Assert.DoesNotContain(new TsmSnapshot("1{A}", "", ""), oSeen);
 		}
 
+		private class FinishedFsm : TsmFsm
+		{
+			public override void Initial(TsmHandler oHandler)
+			{
+				oHandler.Action = TsmHandlerAction.FINAL;
+			}
+
+			public override void ExecuteTriggerless(TsmHandler oHandler)
+			{
+				oHandler.Action = TsmHandlerAction.FINAL;
+			}
+		}
+
+		private class CountingSubFsm : TsmSubFsm
+		{
+			public int NrSteps = 0;
+
+			public CountingSubFsm()
+			{
+				oFsm = new FinishedFsm();
+			}
+
+			public override void ExecuteTriggerless(TsmHandler oHandler)
+			{
+				NrSteps += 1;
+				oHandler.Action = TsmHandlerAction.QUIT;
+			}
+		}
+
+		[Fact]
+		public void SubFsmFinishedOnEntryTakesOneTriggerlessStep()
+		{
+			CountingSubFsm oSubFsm = new CountingSubFsm();
+			oSubFsm.Initial(new TsmHandler());
+			Assert.Equal(1, oSubFsm.NrSteps);
+		}
+
+		[Fact]
+		public void ActivityTakesMoreThanSixteenAbandonsBeforeItsWait()
+		{
+			TsmActivity oActivity = new TsmActivity();
+			for (int i = 0; i < 20; i++)
+			{
+				oActivity.Announce();
+				oActivity.Abandon();
+			}
+			oActivity.Wait();
+		}
+
 		[Fact]
 		public void ReadyAnswersAWaitingCallOnceAndCountsEveryOtherReply()
 		{
