@@ -148,15 +148,15 @@ public static void Close () {
 
 private static String FreeTismFile ( String sName ) {
 	// Create log/seq files StreamWriter - existing file over-write for intermediate runs!?
-	System.String	sTismFile;
-	System.Int32	nIdx	= 0;
+	String	sTismFile;
+	int	nIdx	= 0;
 
 	do {
 		nIdx++;
 		// Picks the first unused number, for example TismLog_0001.txt and then TismLog_0002.txt,
 		// padded to four digits.
 		sTismFile	= String.Format( "Tism{0}_{1,4:D4}.txt", sName, nIdx );
-	} while ( System.IO.File.Exists ( sTismFile ) );
+	} while ( File.Exists ( sTismFile ) );
 
 	return sTismFile;
 }

@@ -25,7 +25,7 @@ public int SeqId {
 // Put new element in queue and update max queuesize (simulation feature)
 public void Put ( TsmEnvelope oEnvelope ) {
 
-	// Overflow check t considered in order to better detect queue problems, e.g. missing dequeues
+	// The overflow check is there to better detect queue problems, e.g. missing dequeues
 	if ( !TsmSupervisor.QueueOverflow ( this.Count ) ) {
 
 		Enqueue ( oEnvelope );

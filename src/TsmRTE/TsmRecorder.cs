@@ -61,8 +61,7 @@ namespace TsmRTE
 
 		public static void AddNative(string sNative)
 		{
-			string s = "NaTr: " + sNative;
-			Records.Add(s);
+			Records.Add("NaTr: " + sNative);
 		}
 
 		public static void AddCall(string sCall, TsmClass oSource, TsmPort oPort)
@@ -79,22 +78,19 @@ namespace TsmRTE
 				bMock = oSource.IsMock;
 				iSource = oSource.SeqId;
 			}
-			string s = "Call: " + sCall + " @ " + sSource + " -> " + oTarget.FullName();
-			Records.Add(s);
+			Records.Add("Call: " + sCall + " @ " + sSource + " -> " + oTarget.FullName());
 			// Only calls with a mock on either end count toward NumberOfExtCalls.
 			if (bMock || oTarget.IsMock)
 				NrCalls++;
 			if (iSource >= 0)
 			{
-				string sSeq = "C," + sCall+ "," + iSource + "," + oTarget.SeqId + "," + oPort.ToSeq();
-				Tsm.Seq(sSeq);
+				Tsm.Seq("C," + sCall+ "," + iSource + "," + oTarget.SeqId + "," + oPort.ToSeq());
 			}
 		}
 
 		public static void AddStates(string sStates)
 		{
-			string s = "States: " + sStates;
-			Records.Add(s);
+			Records.Add("States: " + sStates);
 		}
 
 		public static void UnhandledFunction(string sEvent)

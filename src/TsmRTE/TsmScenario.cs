@@ -121,14 +121,12 @@ public override string ToString () {
 
 	int n		= 0;
 	StringBuilder sb	= new StringBuilder ();
-	string s;
 
 	foreach ( TsmScenItem oTsmScenItem in Items ) {
 		sb.Append ( String.Format ( "{0,3} ", n++ ) );
 		sb.AppendLine ( oTsmScenItem.ToString () );
 	}
-	s	= sb.ToString ();
-	return s;
+	return sb.ToString ();
 }
 } // TsmScenario
 // ************************************************************************

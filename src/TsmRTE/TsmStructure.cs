@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Text;
 using System.Collections.Generic;
 
@@ -84,14 +83,14 @@ public void TsmMention ( Object oObject ) {
 /// Clears the cached snapshot so that the next TsmSnap rebuilds it from the reset FSMs.
 /// </summary>
 public void TsmReset1 () {
-	for ( int n = 0; n < oFsms.Count(); n++ ) {
+	for ( int n = 0; n < oFsms.Length; n++ ) {
 		oFsms[n].TsmReset1 ( new TsmHandler( this ) );
 	}
 	SnapState	= null;
 }
 
 public void TsmReset2 () {
-	for ( int n = 0; n < oFsms.Count(); n++ ) {
+	for ( int n = 0; n < oFsms.Length; n++ ) {
 		oFsms[n].TsmReset2 ( new TsmHandler( this ) );
 	}
 }
@@ -107,7 +106,7 @@ public String TsmSnap () {
 	if ( null == SnapState ) {	// SnapState reset to null on state change
 		sb.Append ( "{" + TsmName );
 
-		for ( int n = 0; n < oFsms.Count(); n++ ) {
+		for ( int n = 0; n < oFsms.Length; n++ ) {
 			sb.Append ( "/" + oFsms[n].TsmSnap() );
 		}
 
@@ -119,7 +118,7 @@ public String TsmSnap () {
 }
 
 public virtual void TsmCheckVisit () {
-	for ( int n = 0; n < oFsms.Count(); n++ ) {
+	for ( int n = 0; n < oFsms.Length; n++ ) {
 		oFsms[n].TsmCheckVisit();
 	}
 }
@@ -517,11 +516,7 @@ public TsmIntQueue IntQueue {
 /// Messages from passive clients are queued on the internal queue rather than executed directly.
 /// </summary>
 public override void Handle ( TsmTrigger oTrigger ) {
-	TsmEnvelope oEnvelope;
-
-	oEnvelope	= new TsmEnvelope ( oTrigger, Target );
-
-	mIntQueue.Put ( oEnvelope );
+	mIntQueue.Put ( new TsmEnvelope ( oTrigger, Target ) );
 }
 
 // PlantUML support
@@ -548,11 +543,7 @@ public class TsmASPort : TsmActivePort {
 /// Blocks the calling thread until the server replies to the rendezvous.
 /// </summary>
 public override void Handle ( TsmTrigger oTrigger ) {
-	TsmEnvelope oEnvelope;
-
-	oEnvelope	= new TsmEnvelope ( oTrigger, Target );
-
-	mThread.SyncCall( oEnvelope );
+	mThread.SyncCall ( new TsmEnvelope ( oTrigger, Target ) );
 }
 
 // PlantUML support
@@ -566,12 +557,8 @@ public override String ToSeq () {
 public class TsmACPort : TsmActivePort {
 
 public override void Handle ( TsmTrigger oTrigger ) {
-	TsmEnvelope oEnvelope;
-
-	oEnvelope	= new TsmEnvelope ( oTrigger, Target );
-
 	// Returns at once; the envelope waits on the server thread's external queue.
-	mThread.ASyncCall ( oEnvelope );
+	mThread.ASyncCall ( new TsmEnvelope ( oTrigger, Target ) );
 }
 
 // PlantUML support

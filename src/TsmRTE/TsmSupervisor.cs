@@ -215,19 +215,19 @@ namespace TsmRTE
             SetState(Thread.CurrentThread, eState);
         }
 
-        public static void SetState(Thread lThread, TsmThreadState eState)
+        public static void SetState(Thread oThread, TsmThreadState eState)
         {
             TsmThreadData oThreadData;
 
             // The Cb thread is not in mThreadDatas, so it is matched here first.
-            if (lThread == CbThreadData.TsmThread.Thread)
+            if (oThread == CbThreadData.TsmThread.Thread)
                 oThreadData = CbThreadData;
             else
             {
-                if (!mThreadDatas.ContainsKey(lThread))
+                if (!mThreadDatas.ContainsKey(oThread))
                     throw new TsmException("TismBUG: Unregistered thread");
 
-                oThreadData = mThreadDatas[lThread];
+                oThreadData = mThreadDatas[oThread];
             }
 
             oThreadData.State = eState;
@@ -1014,18 +1014,16 @@ namespace TsmRTE
         private static void AddScenarioNatives(
             List<TsmScenItem> oScenItems, bool bClient)
         {
-            foreach (KeyValuePair<TsmClass, TsmNativeLists> oKeyValue0 in Natives)
+            foreach (KeyValuePair<TsmClass, TsmNativeLists> oKeyValue in Natives)
             {
-                TsmNativeLists oNatives = oKeyValue0.Value;
-                TsmClass oClass = oKeyValue0.Key;
+                TsmNativeLists oNatives = oKeyValue.Value;
+                TsmClass oClass = oKeyValue.Key;
 
                 foreach (int nNativeId in oNatives.ServerNatives)
                 {
-                    int idx = nNativeId;
-
                     TsmScenItem oScenItem = new TsmScenItem();
                     oScenItem.Kind = TsmScenItemKind.NATIVE;
-                    oScenItem.Index = idx;
+                    oScenItem.Index = nNativeId;
                     oScenItem.Receiver = oClass;
                     oScenItems.Add(oScenItem);
                 }
@@ -1034,11 +1032,9 @@ namespace TsmRTE
                 {
                     foreach (int nNativeId in oNatives.ClientNatives)
                     {
-                        int idx = nNativeId;
-
                         TsmScenItem oScenItem = new TsmScenItem();
                         oScenItem.Kind = TsmScenItemKind.NATIVE;
-                        oScenItem.Index = idx;
+                        oScenItem.Index = nNativeId;
                         oScenItem.Receiver = oClass;
                         oScenItems.Add(oScenItem);
                     }

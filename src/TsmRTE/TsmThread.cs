@@ -123,7 +123,7 @@ public void ExclusiveReset () {
 	mExclusiveMutex	= new Mutex ();	// Recreate mutex in "unlock"-state
 }
 
-// TsmHalting the thread 
+// Halt the thread until it is notified
 public void RendezVousWait () {
 	// Recorded so that RendezVousNotify can report the state of the waiting caller.
 	mRendezVousThread	= Thread.CurrentThread;
@@ -139,12 +139,12 @@ public void RendezVousNotify () {
 	mRendezVousSem.Release();
 }
 
-// TsmHalting the thread 
+// Halt the thread until it is notified
 public void TriggerWait () {
 	mTriggerSem.WaitOne();
 }
 
-// Notify the server of the synchronous port that it is being prompted
+// Let the thread go on after TriggerWait
 public void TriggerNotify () {
 	mTriggerSem.Release();
 }
@@ -153,7 +153,7 @@ public void ASyncCall ( TsmEnvelope oEnvelope ) {
 	mExternalQueue.Put ( oEnvelope );
 }
 
-// SyncCall APPEL ( Sync )
+// Synchronous call: queue the envelope and wait for the rendezvous
 public void SyncCall( TsmEnvelope oEnvelope ) {
 	// Only one synchronous call per server thread is in flight at a time; others block here.
 	ExclusiveLock();
