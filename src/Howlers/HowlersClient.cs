@@ -104,7 +104,7 @@ namespace Howlers
                             return TsmProspect.OK;
                     }
                     break;
-                case -1:
+                case TsmClass.NativePortId:
                     switch(Command)
                     {
                         case 176: // Stop
@@ -137,7 +137,7 @@ namespace Howlers
                             break;
                     }
                     break;
-                case -1:
+                case TsmClass.NativePortId:
                     switch(oHandler.Trigger.Command)
                     {
                         case 176: // Stop
@@ -516,7 +516,7 @@ namespace Howlers
                             return TsmProspect.OK;
                     }
                     break;
-                case -1:
+                case TsmClass.NativePortId:
                     switch(Command)
                     {
                         case 182: // Test
@@ -647,7 +647,7 @@ namespace Howlers
         {
             switch(PortId)
             {
-                case -1:
+                case TsmClass.NativePortId:
                     switch(Command)
                     {
                         case 189: // Stop
@@ -663,7 +663,7 @@ namespace Howlers
         {
             switch(oHandler.Trigger.PortId)
             {
-                case -1:
+                case TsmClass.NativePortId:
                     switch(oHandler.Trigger.Command)
                     {
                         case 189: // Stop
@@ -792,7 +792,7 @@ namespace Howlers
         {
             switch(PortId)
             {
-                case -1:
+                case TsmClass.NativePortId:
                     switch(Command)
                     {
                         case 186: // Start
@@ -808,7 +808,7 @@ namespace Howlers
         {
             switch(oHandler.Trigger.PortId)
             {
-                case -1:
+                case TsmClass.NativePortId:
                     switch(oHandler.Trigger.Command)
                     {
                         case 186: // Start
@@ -1082,7 +1082,7 @@ namespace Howlers
                             return TsmProspect.OK;
                     }
                     break;
-                case -1:
+                case TsmClass.NativePortId:
                     switch(Command)
                     {
                         case 189: // Stop

@@ -63,7 +63,7 @@ namespace Howlers
 			switch (PortId)
 			{
 				// Port id -1 marks a native trigger that does not arrive on a real port.
-				case -1:
+				case TsmRTE.TsmClass.NativePortId:
 				{
 					switch (Command)
 					{
@@ -90,7 +90,7 @@ namespace Howlers
 		{
 			switch (oHandler.Trigger.PortId)
 			{
-				case -1:
+				case TsmRTE.TsmClass.NativePortId:
 				{
 					switch (oHandler.Trigger.Command)
 					{

@@ -56,7 +56,7 @@ namespace Howlers
 			switch (PortId)
 			{
 				// Port id -1 marks a native trigger not tied to a real port.
-				case -1:
+				case TsmRTE.TsmClass.NativePortId:
 				{
 					switch (Command)
 					{
@@ -83,7 +83,7 @@ namespace Howlers
 		{
 			switch (oHandler.Trigger.PortId)
 			{
-				case -1:
+				case TsmRTE.TsmClass.NativePortId:
 				{
 					switch (oHandler.Trigger.Command)
 					{

@@ -95,7 +95,7 @@ namespace Howlers
         {
             switch( PortId )
             {
-                case -1:
+                case TsmClass.NativePortId:
                     {
                         switch( Command )
                         {
@@ -134,7 +134,7 @@ namespace Howlers
         {
             switch( oHandler.Trigger.PortId )
             {
-                case -1:
+                case TsmClass.NativePortId:
                     {
                         switch( oHandler.Trigger.Command )
                         {

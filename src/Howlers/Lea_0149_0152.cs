@@ -53,7 +53,7 @@ public class Lea_0149_0152 : TsmRTE.TsmLeaf
 	{
 		switch (PortId)
 		{
-			case -1:  // _Native
+			case TsmRTE.TsmClass.NativePortId:  // _Native
 			{
 				switch (Command)
 				{
@@ -76,7 +76,7 @@ public class Lea_0149_0152 : TsmRTE.TsmLeaf
 	{
 		switch (oHandler.Trigger.PortId)
 		{
-			case -1:  // _Native
+			case TsmRTE.TsmClass.NativePortId:  // _Native
 			{
 				switch (oHandler.Trigger.Command)
 				{

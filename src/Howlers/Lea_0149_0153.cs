@@ -74,7 +74,7 @@ public class Lea_0149_0153 : TsmRTE.TsmLeaf
 	{
 		switch (PortId)
 		{
-			case -1:  // _Native
+			case TsmRTE.TsmClass.NativePortId:  // _Native
 			{
 				switch (Command)
 				{
@@ -104,7 +104,7 @@ public class Lea_0149_0153 : TsmRTE.TsmLeaf
 	{
 		switch (oHandler.Trigger.PortId)
 		{
-			case -1:  // _Native
+			case TsmRTE.TsmClass.NativePortId:  // _Native
 			{
 				switch (oHandler.Trigger.Command)
 				{

@@ -49,7 +49,7 @@ public class Lea_0149_0154 : TsmRTE.TsmLeaf
 	{
 		switch (PortId)
 		{
-			case -1:  // _Native
+			case TsmRTE.TsmClass.NativePortId:  // _Native
 			{
 				switch (Command)
 				{
@@ -72,7 +72,7 @@ public class Lea_0149_0154 : TsmRTE.TsmLeaf
 	{
 		switch (oHandler.Trigger.PortId)
 		{
-			case -1:  // _Native
+			case TsmRTE.TsmClass.NativePortId:  // _Native
 			{
 				switch (oHandler.Trigger.Command)
 				{

@@ -72,7 +72,7 @@ namespace Howlers
 			switch (PortId)
 			{
 				// PortId -1 carries native triggers, not port calls.
-				case -1:
+				case TsmClass.NativePortId:
 					switch (Command)
 					{
 						case 182:
@@ -94,7 +94,7 @@ namespace Howlers
 		{
 			switch (oHandler.Trigger.PortId)
 			{
-				case -1:
+				case TsmClass.NativePortId:
 					switch (oHandler.Trigger.Command)
 					{
 						case 182:

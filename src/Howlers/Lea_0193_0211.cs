@@ -45,7 +45,7 @@ namespace Howlers {
         {
 	    switch (PortId) 
             {
-	    case -1:
+	    case TsmClass.NativePortId:
 		switch (Command) 
                 {
 		case 215:
@@ -61,7 +61,7 @@ namespace Howlers {
         {
 	    switch (oHandler.Trigger.PortId) 
             {
-	    case -1:
+	    case TsmClass.NativePortId:
 		switch (oHandler.Trigger.Command) 
                 {
 		// The recorded line names CbStopped, sent by the outer region before Idle is entered.

@@ -67,7 +67,7 @@ namespace Howlers
         {
             switch( PortId )
             {
-                case -1:
+                case TsmClass.NativePortId:
                     {
                         switch( Command )
                         {
@@ -92,7 +92,7 @@ namespace Howlers
         {
             switch( oHandler.Trigger.PortId )
             {
-                case -1:
+                case TsmClass.NativePortId:
                     {
                         switch( oHandler.Trigger.Command )
                         {

@@ -87,7 +87,7 @@ namespace Howlers {
         {
 	    switch (PortId) 
             {
-	    case -1:
+	    case TsmClass.NativePortId:
 		switch (Command) 
                 {
 		case 205:
@@ -116,7 +116,7 @@ namespace Howlers {
         {
 	    switch (oHandler.Trigger.PortId) 
             {
-	    case -1:
+	    case TsmClass.NativePortId:
 		switch (oHandler.Trigger.Command) 
                 {
 		// Native 205 is recorded with the callback name so the trace shows which client callback

@@ -46,7 +46,7 @@ public class Lea_0197_0202 : TsmLeaf
     }
     public override TsmProspect GetProspect (int PortId, int Command) {
 	switch (PortId) {
-	case -1:
+	case TsmClass.NativePortId:
 	    switch (Command) {
 	    case 204:
 		return TsmProspect.OK;
@@ -62,7 +62,7 @@ public class Lea_0197_0202 : TsmLeaf
     /// </summary>
     public override void ExecuteTrigger (TsmHandler oHandler) {
 	switch (oHandler.Trigger.PortId) {
-	case -1:
+	case TsmClass.NativePortId:
 	    switch (oHandler.Trigger.Command) {
 	    case 204:
 		TsmRecorder.AddNative ("( HowlersServerPsm >> Active >> Pausing ) => ( HowlersServerPsm >> Active >> Busy ) # CbPaused();");

@@ -61,7 +61,7 @@ namespace Howlers
 		{
 			switch (PortId)
 			{
-				case -1:
+				case TsmRTE.TsmClass.NativePortId:
 				{
 					switch (Command)
 					{

@@ -120,7 +120,7 @@ namespace Howlers
         {
             switch( PortId )
             {
-                case -1:
+                case TsmClass.NativePortId:
                     {
                         switch( Command )
                         {

@@ -92,7 +92,7 @@ public class Reg_0148_0149 : TsmRTE.TsmRegion
 	{
 		switch (PortId)
 		{
-			case -1:  // _Native
+			case TsmRTE.TsmClass.NativePortId:  // _Native
 			{
 				switch (Command)
 				{

@@ -83,7 +83,7 @@ namespace Howlers
 	}
 	public override TsmProspect GetProspect (int PortId, int Command) {
 	    switch (PortId) {
-	    case -1:
+	    case TsmClass.NativePortId:
 		switch (Command) {
 		case 209:
 		    return TsmProspect.OK;
