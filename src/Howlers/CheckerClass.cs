@@ -1286,8 +1286,7 @@ public override TsmInterfacePort GetProvidedInterface(string sPortName)
 
    // Any port name other than "pp_checker" is rejected with an exception rather than returning
    // null.
-   string sExceptionMessage = "No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > CheckerComponent > CheckerClass )";
-   throw new TsmException( sExceptionMessage );
+   throw new TsmException("No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > CheckerComponent > CheckerClass )");
     }
 /******************************************************************/
 public override void SetRequiredInterface(string sPortName, TsmInterfacePort oProvidedInterface)
@@ -1303,8 +1302,7 @@ public override void SetRequiredInterface(string sPortName, TsmInterfacePort oPr
       default:
          // Unknown required port names throw in the same way as provided ones, so a misnamed
          // connection fails at wiring time.
-         string sExceptionMessage = "No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > CheckerComponent > CheckerClass )";
-            throw new TsmException( sExceptionMessage );
+         throw new TsmException("No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > CheckerComponent > CheckerClass )");
       }
     }
 /******************************************************************/

@@ -32,9 +32,7 @@ namespace Howlers
 				case "rp_slave" : return TsmPI__rp_slave ; 
 				case "rp_checker" : return TsmPI__rp_checker ; 
 			}
-			string sMess;
-			sMess = "No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > HowlersComponent > HowlersClass )" ;
-			throw new TsmRTE.TsmException ( sMess );
+			throw new TsmRTE.TsmException ( "No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > HowlersComponent > HowlersClass )" );
 		}
 		/// <summary>
 		/// Stores the peer's port and sets its Source to this instance; an unknown name throws,
@@ -57,9 +55,7 @@ namespace Howlers
 				rp_checker.Source = this;
 				break;
 				default :
-				string sMess;
-				sMess = "No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > HowlersComponent > HowlersClass )" ;
-				throw new TsmRTE.TsmException ( sMess );
+				throw new TsmRTE.TsmException ( "No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > HowlersComponent > HowlersClass )" );
 			}
 		}
 		/// <summary>

@@ -21,9 +21,7 @@ namespace Howlers
 			{
 				case "Port" : return TsmPI__Port ; 
 			}
-			string sMess;
-			sMess = "No port '" + sPortName + "' @ ( Xmi > Data > Protocols > CheckerProtocol > CheckerServer )" ;
-			throw new TsmRTE.TsmException ( sMess );
+			throw new TsmRTE.TsmException ( "No port '" + sPortName + "' @ ( Xmi > Data > Protocols > CheckerProtocol > CheckerServer )" );
 		}
 		/// <summary>
 		/// Only "Port" is known; the callback port is stored and gets this instance as Source.
@@ -37,9 +35,7 @@ namespace Howlers
 				Port.Source = this;
 				break;
 				default :
-				string sMess;
-				sMess = "No port '" + sPortName + "' @ ( Xmi > Data > Protocols > CheckerProtocol > CheckerServer )" ;
-				throw new TsmRTE.TsmException ( sMess );
+				throw new TsmRTE.TsmException ( "No port '" + sPortName + "' @ ( Xmi > Data > Protocols > CheckerProtocol > CheckerServer )" );
 			}
 		}
 		public override void ExecuteTrigger ( TsmRTE.TsmTrigger oTrigger )

@@ -55,8 +55,7 @@ namespace Howlers
                     break;
             }
 
-            string sMessage = "No port '" + sPortName + "' @ ( Xmi > Data > Protocols > SlaveProtocol > SlaveClient )";
-            throw new TsmException( sMessage );
+            throw new TsmException("No port '" + sPortName + "' @ ( Xmi > Data > Protocols > SlaveProtocol > SlaveClient )");
         }
 
         public override void SetRequiredInterface( string sPortName, TsmInterfacePort oProvidedInterface )
@@ -76,8 +75,7 @@ namespace Howlers
                     break;
             }
 
-            string sMessage = "No port '" + sPortName + "' @ ( Xmi > Data > Protocols > SlaveProtocol > SlaveClient )";
-            throw new TsmException( sMessage );
+            throw new TsmException("No port '" + sPortName + "' @ ( Xmi > Data > Protocols > SlaveProtocol > SlaveClient )");
         }
 
         public override void ExecuteTrigger( TsmTrigger oTrigger )

@@ -37,8 +37,7 @@ public class Cla_0130_0146 : TsmRTE.TsmProtocolClass
             }
             default:
             {
-				string sMsg = "No port '" + sPortName + "' @ ( Xmi > Data > Protocols > SlaveProtocol > SlaveServer )";
-				throw new TsmRTE.TsmException(sMsg);
+				throw new TsmRTE.TsmException("No port '" + sPortName + "' @ ( Xmi > Data > Protocols > SlaveProtocol > SlaveServer )");
 			}
 		}
 	}
@@ -58,8 +57,7 @@ public class Cla_0130_0146 : TsmRTE.TsmProtocolClass
 			}
 			default:
 			{
-				string sMsg = "No port '" + sPortName + "' @ ( Xmi > Data > Protocols > SlaveProtocol > SlaveServer )";
-				throw new TsmRTE.TsmException(sMsg);
+				throw new TsmRTE.TsmException("No port '" + sPortName + "' @ ( Xmi > Data > Protocols > SlaveProtocol > SlaveServer )");
 			}
 		}
 	}

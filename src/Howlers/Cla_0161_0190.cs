@@ -36,8 +36,7 @@ namespace Howlers {
 	    }
 	    // Unknown port names throw instead of returning null, so wiring mistakes show at connect
 	    // time.
-	    string sText = "No port '" + sPortName + "' @ ( Xmi > Data > Protocols > HowlersProtocol > HowlersServer )";
-	    throw new TsmException (sText);
+	    throw new TsmException("No port '" + sPortName + "' @ ( Xmi > Data > Protocols > HowlersProtocol > HowlersServer )");
 	}
 
 	public override void SetRequiredInterface (string sPortName, TsmInterfacePort oProvidedInterface) 
@@ -51,8 +50,7 @@ namespace Howlers {
 	    default:
 		break;
 	    }
-	    string sText = "No port '" + sPortName + "' @ ( Xmi > Data > Protocols > HowlersProtocol > HowlersServer )";
-	    throw new TsmException (sText);
+	    throw new TsmException("No port '" + sPortName + "' @ ( Xmi > Data > Protocols > HowlersProtocol > HowlersServer )");
 	}
 
 	/// <summary>

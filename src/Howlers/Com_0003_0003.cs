@@ -35,8 +35,7 @@ public class Com_0003_0003 : TsmRTE.TsmPComponent
             }
             default:
             {
-				string sMsg = "No port '" + sPortName + "' @ ( Xmi > Data > Architecture > ExecEnv2 > Slave )";
-				throw new TsmRTE.TsmException(sMsg);
+				throw new TsmRTE.TsmException("No port '" + sPortName + "' @ ( Xmi > Data > Architecture > ExecEnv2 > Slave )");
 			}
 		}
 	}
@@ -55,8 +54,7 @@ public class Com_0003_0003 : TsmRTE.TsmPComponent
 			}
 			default:
 			{
-				string sMsg = "No port '" + sPortName + "' @ ( Xmi > Data > Architecture > ExecEnv2 > Slave )";
-				throw new TsmRTE.TsmException(sMsg);
+				throw new TsmRTE.TsmException("No port '" + sPortName + "' @ ( Xmi > Data > Architecture > ExecEnv2 > Slave )");
 			}
 		}
 	}

@@ -25,9 +25,7 @@ namespace Howlers
 			{
 				case "pp_checker" : return InsCheckerServer.GetProvidedInterface("Port");
 			}
-			string sMess;
-			sMess = "No port '" + sPortName + "' @ ( Xmi > Data > Architecture > ExecEnv2 > Checker )" ;
-			throw new TsmRTE.TsmException ( sMess );
+			throw new TsmRTE.TsmException ( "No port '" + sPortName + "' @ ( Xmi > Data > Architecture > ExecEnv2 > Checker )" );
 		}
 		public override void SetRequiredInterface ( string sPortName , TsmRTE.TsmInterfacePort oProvidedInterface ) 
 		{
@@ -37,9 +35,7 @@ namespace Howlers
 				InsCheckerServer.SetRequiredInterface ( "Port" , oProvidedInterface ); 
 				break;
 				default :
-				string sMess;
-				sMess = "No port '" + sPortName + "' @ ( Xmi > Data > Architecture > ExecEnv2 > Checker )" ;
-				throw new TsmRTE.TsmException ( sMess );
+				throw new TsmRTE.TsmException ( "No port '" + sPortName + "' @ ( Xmi > Data > Architecture > ExecEnv2 > Checker )" );
 			}
 		}
 	}

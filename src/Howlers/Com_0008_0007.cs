@@ -29,8 +29,7 @@ namespace Howlers
 				default:
 				{
 					// Unknown port names raise at wiring time instead of returning null.
-					string sError = "No port '" + sPortName + "' @ ( Xmi > Data > Architecture > ExecEnv1 > Ui )";
-					throw new TsmRTE.TsmException(sError);
+					throw new TsmRTE.TsmException("No port '" + sPortName + "' @ ( Xmi > Data > Architecture > ExecEnv1 > Ui )");
 				}
 			}
 		}
@@ -44,8 +43,7 @@ namespace Howlers
 				break;
 				default:
 				{
-					string sError = "No port '" + sPortName + "' @ ( Xmi > Data > Architecture > ExecEnv1 > Ui )";
-					throw new TsmRTE.TsmException(sError);
+					throw new TsmRTE.TsmException("No port '" + sPortName + "' @ ( Xmi > Data > Architecture > ExecEnv1 > Ui )");
 				}
 			}
 		}

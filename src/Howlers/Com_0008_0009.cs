@@ -30,8 +30,7 @@ namespace Howlers
 				default:
 				{
 					// Unknown port names raise at wiring time instead of returning null.
-					string sError = "No port '" + sPortName + "' @ ( Xmi > Data > Architecture > ExecEnv1 > Slave )";
-					throw new TsmRTE.TsmException(sError);
+					throw new TsmRTE.TsmException("No port '" + sPortName + "' @ ( Xmi > Data > Architecture > ExecEnv1 > Slave )");
 				}
 			}
 		}
@@ -45,8 +44,7 @@ namespace Howlers
 				break;
 				default:
 				{
-					string sError = "No port '" + sPortName + "' @ ( Xmi > Data > Architecture > ExecEnv1 > Slave )";
-					throw new TsmRTE.TsmException(sError);
+					throw new TsmRTE.TsmException("No port '" + sPortName + "' @ ( Xmi > Data > Architecture > ExecEnv1 > Slave )");
 				}
 			}
 		}

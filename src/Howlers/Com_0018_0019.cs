@@ -33,8 +33,7 @@ namespace Howlers
 				{
 					// Any other port name is a wiring error and fails at connect time rather than
 					// returning null.
-					string sError = "No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > CheckerComponent )";
-					throw new TsmRTE.TsmException(sError);
+					throw new TsmRTE.TsmException("No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > CheckerComponent )");
 				}
 			}
 		}
@@ -48,8 +47,7 @@ namespace Howlers
 				break;
 				default:
 				{
-					string sError = "No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > CheckerComponent )";
-					throw new TsmRTE.TsmException(sError);
+					throw new TsmRTE.TsmException("No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > CheckerComponent )");
 				}
 			}
 		}

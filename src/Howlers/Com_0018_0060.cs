@@ -54,8 +54,7 @@ namespace Howlers
 				return TsmPI__rp_slave;
 				default:
 				{
-					string sError = "No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > System1 )";
-					throw new TsmRTE.TsmException(sError);
+					throw new TsmRTE.TsmException("No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > System1 )");
 				}
 			}
 		}
@@ -74,8 +73,7 @@ namespace Howlers
 				break;
 				default:
 				{
-					string sError = "No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > System1 )";
-					throw new TsmRTE.TsmException(sError);
+					throw new TsmRTE.TsmException("No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > System1 )");
 				}
 			}
 		}

@@ -28,9 +28,7 @@ namespace Howlers
 				case "d_rp_slave" : return this.Howlers.GetProvidedInterface ( "rp_slave" );
 				case "d_rp_checker" : return this.Howlers.GetProvidedInterface ( "rp_checker" );
 			}
-			string sMess;
-			sMess = "No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > HowlersComponent )" ;
-			throw new TsmRTE.TsmException ( sMess );
+			throw new TsmRTE.TsmException ( "No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > HowlersComponent )" );
 		}
 		/// <summary>
 		/// Unknown names throw here rather than in the class, so the message names this component.
@@ -49,9 +47,7 @@ namespace Howlers
 				this.Howlers.SetRequiredInterface ( "rp_checker" , oProvidedInterface ); 
 				break;
 				default :
-				string sMess;
-				sMess = "No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > HowlersComponent )" ;
-				throw new TsmRTE.TsmException ( sMess );
+				throw new TsmRTE.TsmException ( "No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > HowlersComponent )" );
 			}
 		}
 	}

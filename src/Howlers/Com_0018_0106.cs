@@ -27,9 +27,7 @@ namespace Howlers
 				case "rp_slave" : return this.Howlers.GetProvidedInterface ( "d_rp_slave" );
 				case "rp_checker" : return this.Howlers.GetProvidedInterface ( "d_rp_checker" );
 			}
-			string sMess;
-			sMess = "No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > System2 )" ;
-			throw new TsmRTE.TsmException ( sMess );
+			throw new TsmRTE.TsmException ( "No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > System2 )" );
 		}
 		/// <summary>
 		/// Setting a required port goes through two renamings before reaching Cla_0063_0065.
@@ -48,9 +46,7 @@ namespace Howlers
 				this.Howlers.SetRequiredInterface ( "d_rp_checker" , oProvidedInterface ); 
 				break;
 				default :
-				string sMess;
-				sMess = "No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > System2 )" ;
-				throw new TsmRTE.TsmException ( sMess );
+				throw new TsmRTE.TsmException ( "No port '" + sPortName + "' @ ( Xmi > Data > Repository > HowlersPackage > System2 )" );
 			}
 		}
 	}

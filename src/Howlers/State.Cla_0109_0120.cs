@@ -43,8 +43,7 @@ namespace Howlers
 				return TsmPI__Port;
 				default:
 				{
-					string sError = "No port '" + sPortName + "' @ ( Xmi > Data > Protocols > CheckerProtocol > CheckerClient )";
-					throw new TsmRTE.TsmException(sError);
+					throw new TsmRTE.TsmException("No port '" + sPortName + "' @ ( Xmi > Data > Protocols > CheckerProtocol > CheckerClient )");
 				}
 			}
 		}
@@ -61,8 +60,7 @@ namespace Howlers
 				break;
 				default:
 				{
-					string sError = "No port '" + sPortName + "' @ ( Xmi > Data > Protocols > CheckerProtocol > CheckerClient )";
-					throw new TsmRTE.TsmException(sError);
+					throw new TsmRTE.TsmException("No port '" + sPortName + "' @ ( Xmi > Data > Protocols > CheckerProtocol > CheckerClient )");
 				}
 			}
 		}
