@@ -80,21 +80,21 @@ namespace Howlers
 		}
 		public override bool ExecuteTransition(TsmHandler oHandler)
 		{
-			bool Result = false;
+			bool bDelegated = false;
 			switch (oHandler.Index)
 			{
 				case 104:
 					Tra_0070_0104(oHandler);
 				break;
 				case 103:
-					// Leaving for Stopping runs AtExit before Result is returned to the parent.
+					// Leaving for Stopping runs AtExit before bDelegated is returned to the parent.
 					AtExit(oHandler);
-					Result = true;
+					bDelegated = true;
 				break;
 				default:
 					throw new TsmException("Unknown Index " + oHandler.Index);
 			}
-			return Result;
+			return bDelegated;
 		}
 	}
 }

@@ -80,7 +80,7 @@ namespace Howlers
 	}
 	public override bool ExecuteTransition (TsmHandler oHandler) 
         {
-	    bool bInterruption = false;
+	    bool bDelegated = false;
 	    switch (oHandler.Index) 
             {
 	    case 214: //  ( (2) Starting ) => ()
@@ -89,7 +89,7 @@ namespace Howlers
 	    // Index 207 leaves Active through its exit, matching the inner region clearing its state.
 	    case 207:
 		AtExit (oHandler);
-		bInterruption = true;
+		bDelegated = true;
 		break;
 	    case 213: //  ( (1) Idle ) => ()
 		Tra_0193_0213 (oHandler);
@@ -97,12 +97,12 @@ namespace Howlers
 	    // Stop exits Active; the outer region then enters Stopping.
 	    case 216:
 		AtExit (oHandler);
-		bInterruption = true;
+		bDelegated = true;
 		break;
 	    default:
 		throw new TsmException ("Unknown Index " + oHandler.Index);
 	    }
-	    return bInterruption;
+	    return bDelegated;
 	}
 }
 }

@@ -190,7 +190,7 @@ namespace Howlers
         // Transition management routine
         public override bool ExecuteTransition(TsmHandler oHandler)
         {
-            bool bStateChange = false;
+            bool bDelegated = false;
 
             // The outgoing indices (176, 179, 180, 178) run AtExit and return true. The incoming
             // ones (177, 181) run entry and Initial and return false. Any other index throws
@@ -200,19 +200,19 @@ namespace Howlers
                 case 176:    // ( HowlersClientPsm >> Active >> Busy ) => ( HowlersClientPsm >> JuncState ) # Slow();
                     // Execute the exit statements of this state
                     AtExit(oHandler);
-                    bStateChange = true;
+                    bDelegated = true;
                     break;
 
                 case 179:    // ( HowlersClientPsm >> Active >> Busy ) => ( HowlersClientPsm >> Active >> Test ) # Test();
                     // Execute the exit statements of this state
                     AtExit(oHandler);
-                    bStateChange = true;
+                    bDelegated = true;
                     break;
 
                 case 180:    // ( HowlersClientPsm >> Active >> Busy ) => ( HowlersClientPsm >> Active >> Pausing ) # Pause();
                     // Execute the exit statements of this state
                     AtExit(oHandler);
-                    bStateChange = true;
+                    bDelegated = true;
                     break;
 
                 case 177:    // ( HowlersClientPsm >> Active >> Pausing ) => ( HowlersClientPsm >> Active >> Busy )
@@ -226,13 +226,13 @@ namespace Howlers
                 case 178:    // ( HowlersClientPsm >> Active >> Busy ) => ( HowlersClientPsm >> Active >> OutSync ) : CbOutSync
                     // Execute the exit statements of this state
                     AtExit(oHandler);
-                    bStateChange = true;
+                    bDelegated = true;
                     break;
 
                 default:
                     throw new TsmException("Unknown Index " + oHandler.Index);
             }
-            return bStateChange;
+            return bDelegated;
         }
     }
 
@@ -327,7 +327,7 @@ namespace Howlers
         // Transition management routine
         public override bool ExecuteTransition(TsmHandler oHandler)
         {
-            bool bStateChange = false;
+            bool bDelegated = false;
 
             switch(oHandler.Index)
             {
@@ -338,13 +338,13 @@ namespace Howlers
                 // Pausing has no AtExit override and no natives, so leaving it only reports the
                 // change.
                 case 177:    // ( HowlersClientPsm >> Active >> Pausing ) => ( HowlersClientPsm >> Active >> Busy ) : CbPaused
-                    bStateChange = true;
+                    bDelegated = true;
                     break;
 
                 default:
                     throw new TsmException("Unknown Index " + oHandler.Index);
             }
-            return bStateChange;
+            return bDelegated;
         }
     }
 
@@ -387,7 +387,7 @@ namespace Howlers
         // Transition management routine
         public override bool ExecuteTransition(TsmHandler oHandler)
         {
-            bool bStateChange = false;
+            bool bDelegated = false;
 
             // Only entry through 179 is handled here; any other index throws.
             switch(oHandler.Index)
@@ -399,7 +399,7 @@ namespace Howlers
                 default:
                     throw new TsmException("Unknown Index " + oHandler.Index);
             }
-            return bStateChange;
+            return bDelegated;
         }
     }
 
@@ -538,7 +538,7 @@ namespace Howlers
         // Handler management
         public override bool ExecuteTransition(TsmHandler oHandler)
         {
-            bool bStateChange = false;
+            bool bDelegated = false;
 
             // The entering cases return false after the target leaf has run its handler. Only 176
             // reports a state change.
@@ -554,7 +554,7 @@ namespace Howlers
                 case 176:    // ( HowlersClientPsm >> Active >> Busy ) => ( HowlersClientPsm >> JuncState ) # Slow();
                     // Current state is now empty
                     mCurrentState = null;
-                    bStateChange = true;
+                    bDelegated = true;
                     break;
 
                 case 179:    // ( HowlersClientPsm >> Active >> Busy ) => ( HowlersClientPsm >> Active >> Test ) # Test();
@@ -584,7 +584,7 @@ namespace Howlers
                 default:
                     throw new TsmException("Unknown Index " + oHandler.Index);
             }
-            return bStateChange;
+            return bDelegated;
         }
     }
 
@@ -692,7 +692,7 @@ namespace Howlers
         // Transition management routine
         public override bool ExecuteTransition(TsmHandler oHandler)
         {
-            bool bStateChange = false;
+            bool bDelegated = false;
 
             switch(oHandler.Index)
             {
@@ -705,7 +705,7 @@ namespace Howlers
                 case 189:    // ( HowlersClientPsm >> Active ) => ( HowlersClientPsm >> Stopping ) # Stop();
                     // Execute the exit statements of this state
                     AtExit(oHandler);
-                    bStateChange = true;
+                    bDelegated = true;
                     break;
 
                 // Slow targets JuncState, a sibling of Active, so Active exits here along with
@@ -714,7 +714,7 @@ namespace Howlers
                 case 176:    // ( HowlersClientPsm >> Active >> Busy ) => ( HowlersClientPsm >> JuncState ) # Slow();
                     // Execute the exit statements of this state
                     AtExit(oHandler);
-                    bStateChange = true;
+                    bDelegated = true;
                     break;
 
                 case 186:    // ( HowlersClientPsm >> Idle ) => ( HowlersClientPsm >> Active >> Starting )
@@ -724,7 +724,7 @@ namespace Howlers
                 default:
                     throw new TsmException("Unknown Index " + oHandler.Index);
             }
-            return bStateChange;
+            return bDelegated;
         }
     }
 
@@ -837,7 +837,7 @@ namespace Howlers
         // Transition management routine
         public override bool ExecuteTransition(TsmHandler oHandler)
         {
-            bool bStateChange = false;
+            bool bDelegated = false;
 
             switch(oHandler.Index)
             {
@@ -848,7 +848,7 @@ namespace Howlers
                 case 186:    // ( HowlersClientPsm >> Idle ) => ( HowlersClientPsm >> Active >> Starting ) # Start();
                     // Execute the exit statements of this state
                     AtExit(oHandler);
-                    bStateChange = true;
+                    bDelegated = true;
                     break;
 
                 case 188:    // ( HowlersClientPsm >> Stopping ) => ( HowlersClientPsm >> Idle ) : CbStopped
@@ -858,7 +858,7 @@ namespace Howlers
                 default:
                     throw new TsmException("Unknown Index " + oHandler.Index);
             }
-            return bStateChange;
+            return bDelegated;
         }
     }
 
@@ -953,7 +953,7 @@ namespace Howlers
         // Transition management routine
         public override bool ExecuteTransition(TsmHandler oHandler)
         {
-            bool bStateChange = false;
+            bool bDelegated = false;
 
             switch(oHandler.Index)
             {
@@ -963,13 +963,13 @@ namespace Howlers
 
                 // Stopping has no AtExit override, so leaving it only reports the change.
                 case 188:    // ( HowlersClientPsm >> Stopping ) => ( HowlersClientPsm >> Idle ) : CbStopped
-                    bStateChange = true;
+                    bDelegated = true;
                     break;
 
                 default:
                     throw new TsmException("Unknown Index " + oHandler.Index);
             }
-            return bStateChange;
+            return bDelegated;
         }
     }
 
@@ -1108,9 +1108,9 @@ namespace Howlers
         // Handler management
         public override bool ExecuteTransition(TsmHandler oHandler)
         {
-            // bStateChange is never set in this method; every handled index only moves
+            // bDelegated is never set in this method; every handled index only moves
             // mCurrentState. An unknown index throws TsmException.
-            bool bStateChange = false;
+            bool bDelegated = false;
 
             switch(oHandler.Index)
             {
@@ -1141,7 +1141,7 @@ namespace Howlers
                 default:
                     throw new TsmException("Unknown Index " + oHandler.Index);
             }
-            return bStateChange;
+            return bDelegated;
         }
     }
 

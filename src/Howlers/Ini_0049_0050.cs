@@ -24,16 +24,16 @@ namespace Howlers
 		/// </summary>
 		public override bool ExecuteTransition ( TsmRTE.TsmHandler oHandler )
 		{
-			bool bMand = false;
+			bool bDelegated = false;
 			switch ( oHandler.Index )
 			{
 				case 54:
-					bMand = true;
+					bDelegated = true;
 					break;
 				default:
 					throw new TsmRTE.TsmException( "Unknown Index " + oHandler.Index );
 			}
-			return bMand;
+			return bDelegated;
 		}
 	}
 }

@@ -31,16 +31,16 @@ namespace Howlers
 		/// </summary>
 		public override bool ExecuteTransition(TsmHandler oHandler)
 		{
-			bool Result = false;
+			bool bDelegated = false;
 			switch (oHandler.Index)
 			{
 				case 96:
-					Result = true;
+					bDelegated = true;
 				break;
 				default:
 					throw new TsmException("Unknown Index " + oHandler.Index);
 			}
-			return Result;
+			return bDelegated;
 		}
 	}
 }

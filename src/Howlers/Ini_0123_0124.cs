@@ -34,13 +34,13 @@ namespace Howlers
 		
 		public override bool ExecuteTransition(TsmRTE.TsmHandler oHandler)
 		{
-			bool bOk = false;
+			bool bDelegated = false;
 			
 			switch (oHandler.Index)
 			{
 				case 127:
 				{
-					bOk = true ;
+					bDelegated = true ;
 					break;
 					
 				}
@@ -50,7 +50,7 @@ namespace Howlers
 					throw new TsmRTE.TsmException("Unknown Index " + oHandler.Index);
 				}
 			}
-			return bOk;
+			return bDelegated;
 		}
 	}
 }

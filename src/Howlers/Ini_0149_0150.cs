@@ -39,19 +39,19 @@ public class Ini_0149_0150 : TsmRTE.TsmPseudo
 	/// </summary>
 	public override bool ExecuteTransition(TsmRTE.TsmHandler oHandler)
 	{
-		bool res = false;
+		bool bDelegated = false;
 		switch (oHandler.Index)
 		{
 			case 155:
 			{
-				res = true; break;
+				bDelegated = true; break;
 			}
 			default:
 			{
 				throw new TsmRTE.TsmException("Unknown Index " + oHandler.Index);
 			}
 		}
-		return res;
+		return bDelegated;
 	}
 
 }

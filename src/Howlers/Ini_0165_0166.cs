@@ -34,18 +34,18 @@ namespace Howlers
 		// Transition, TrId : 185.
 		public override bool ExecuteTransition(TsmHandler oHandler)
 		{
-			bool Result = false;
+			bool bDelegated = false;
 
 			switch (oHandler.Index)
 			{
 				case 185:
 					// Returning true hands the transition up to the parent region to carry out.
-					Result = true;
+					bDelegated = true;
 					break;
 				default:
 					throw new TsmException("Unknown Index " + oHandler.Index);
 			}
-			return Result;
+			return bDelegated;
 		}
 	}
 }

@@ -48,13 +48,13 @@ namespace Howlers
         /// </summary>
         public override bool ExecuteTransition( TsmHandler oHandler )
         {
-            bool bState = false;
+            bool bDelegated = false;
 
             switch( oHandler.Index )
             {
                 case 212:
                     {
-                        bState = true; // Cross state transition
+                        bDelegated = true; // Cross state transition
                         break;
                     }
     
@@ -62,7 +62,7 @@ namespace Howlers
                     throw new TsmException( "Unknown Index " + oHandler.Index );
             }
 
-            return bState;
+            return bDelegated;
         }
     }
 }

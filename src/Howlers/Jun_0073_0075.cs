@@ -44,12 +44,12 @@ public class Jun_0073_0075 : TsmRTE.TsmPseudo
 	/// </summary>
 	public override bool ExecuteTransition(TsmRTE.TsmHandler oHandler)
 	{
-		bool res = false;
+		bool bDelegated = false;
 		switch (oHandler.Index)
 		{
 			case 105:
 			{
-				res = true; break;
+				bDelegated = true; break;
 			}
 			case 91:
 			{
@@ -60,7 +60,7 @@ public class Jun_0073_0075 : TsmRTE.TsmPseudo
 				throw new TsmRTE.TsmException("Unknown Index " + oHandler.Index);
 			}
 		}
-		return res;
+		return bDelegated;
 	}
 
 }

@@ -39,12 +39,12 @@ namespace Howlers
 		// Transition, TrId : 187.
 		public override bool ExecuteTransition(TsmHandler oHandler)
 		{
-			bool Result = false;
+			bool bDelegated = false;
 
 			switch (oHandler.Index)
 			{
 				case 187:
-					Result = true;
+					bDelegated = true;
 					break;
 				// Entry 176 runs entry and Initial here; returning false lets the loop go on with
 				// the TRANSITION to 187.
@@ -54,7 +54,7 @@ namespace Howlers
 				default:
 					throw new TsmException("Unknown Index " + oHandler.Index);
 			}
-			return Result;
+			return bDelegated;
 		}
 	}
 }

@@ -56,13 +56,13 @@ namespace Howlers
         /// </summary>
         public override bool ExecuteTransition( TsmHandler oHandler )
         {
-            bool bState = false;
+            bool bDelegated = false;
 
             switch( oHandler.Index )
             {
                 case 214:
                     {
-                        bState = true; // Cross state transition
+                        bDelegated = true; // Cross state transition
                         break;
                     }
     
@@ -75,7 +75,7 @@ namespace Howlers
                     throw new TsmException( "Unknown Index " + oHandler.Index );
             }
 
-            return bState;
+            return bDelegated;
         }
     }
 }

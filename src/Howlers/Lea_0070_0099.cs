@@ -81,14 +81,14 @@ namespace Howlers
 		/// </summary>
 		public override bool ExecuteTransition(TsmHandler oHandler)
 		{
-			bool Result = false;
+			bool bDelegated = false;
 			switch (oHandler.Index)
 			{
 				case 101:
 					Tra_0070_0101(oHandler);
 				break;
 				case 104:
-					Result = true;
+					bDelegated = true;
 				break;
 				case 102:
 					Tra_0070_0102(oHandler);
@@ -98,7 +98,7 @@ namespace Howlers
 					// throws instead of being ignored.
 					throw new TsmException("Unknown Index " + oHandler.Index);
 			}
-			return Result;
+			return bDelegated;
 		}
 	}
 }

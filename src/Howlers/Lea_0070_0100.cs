@@ -76,19 +76,19 @@ namespace Howlers
 		/// </summary>
 		public override bool ExecuteTransition ( TsmRTE.TsmHandler oHandler )
 		{
-			bool bMand = false;
+			bool bDelegated = false;
 			switch ( oHandler.Index )
 			{
 				case 103:
 					Tra_0070_0103 ( oHandler ) ;
 					break;
 				case 102:
-					bMand = true;
+					bDelegated = true;
 					break;
 				default:
 					throw new TsmRTE.TsmException( "Unknown Index " + oHandler.Index );
 			}
-			return bMand;
+			return bDelegated;
 		}
 	}
 }

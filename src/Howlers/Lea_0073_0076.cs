@@ -100,7 +100,7 @@ public class Lea_0073_0076 : TsmRTE.TsmLeaf
 	/// </summary>
 	public override bool ExecuteTransition(TsmRTE.TsmHandler oHandler)
 	{
-		bool res = false;
+		bool bDelegated = false;
 		switch (oHandler.Index)
 		{
 			case 90:
@@ -109,14 +109,14 @@ public class Lea_0073_0076 : TsmRTE.TsmLeaf
 			}
 			case 87:
 			{
-				res = true; break;
+				bDelegated = true; break;
 			}
 			default:
 			{
 				throw new TsmRTE.TsmException("Unknown Index " + oHandler.Index);
 			}
 		}
-		return res;
+		return bDelegated;
 	}
 
 }

@@ -36,7 +36,7 @@ public class Lea_0073_0078 : TsmRTE.TsmLeaf
 	/// </summary>
 	public override bool ExecuteTransition(TsmRTE.TsmHandler oHandler)
 	{
-		bool res = false;
+		bool bDelegated = false;
 		switch (oHandler.Index)
 		{
 			case 105:
@@ -48,7 +48,7 @@ public class Lea_0073_0078 : TsmRTE.TsmLeaf
 				throw new TsmRTE.TsmException("Unknown Index " + oHandler.Index);
 			}
 		}
-		return res;
+		return bDelegated;
 	}
 
 }

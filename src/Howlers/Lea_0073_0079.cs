@@ -137,23 +137,23 @@ namespace Howlers
 		/// </summary>
 		public override bool ExecuteTransition(TsmHandler oHandler)
 		{
-			bool Result = false;
+			bool bDelegated = false;
 			switch (oHandler.Index)
 			{
 				case 83:
 					Tra_0073_0083(oHandler);
 				break;
 				case 86:
-					Result = true;
+					bDelegated = true;
 				break;
 				case 91:
-					Result = true;
+					bDelegated = true;
 				break;
 				case 85:
-					Result = true;
+					bDelegated = true;
 				break;
 				case 84:
-					Result = true;
+					bDelegated = true;
 				break;
 				case 87:
 					Tra_0073_0087(oHandler);
@@ -163,7 +163,7 @@ namespace Howlers
 					// are out of step, so it fails loudly.
 					throw new TsmException("Unknown Index " + oHandler.Index);
 			}
-			return Result;
+			return bDelegated;
 		}
 	}
 }

@@ -36,11 +36,11 @@ namespace Howlers
 		}
 		public override bool ExecuteTransition(TsmHandler oHandler)
 		{
-			bool Result = false;
+			bool bDelegated = false;
 			switch (oHandler.Index)
 			{
 				case 83:
-					Result = true;
+					bDelegated = true;
 				break;
 				case 86:
 					Tra_0073_0086(oHandler);
@@ -48,7 +48,7 @@ namespace Howlers
 				default:
 					throw new TsmException("Unknown Index " + oHandler.Index);
 			}
-			return Result;
+			return bDelegated;
 		}
 	}
 }

@@ -41,11 +41,11 @@ namespace Howlers
 		}
 		public override bool ExecuteTransition(TsmHandler oHandler)
 		{
-			bool Result = false;
+			bool bDelegated = false;
 			switch (oHandler.Index)
 			{
 				case 88:
-					Result = true;
+					bDelegated = true;
 				break;
 				case 85:
 					Tra_0073_0085(oHandler);
@@ -56,7 +56,7 @@ namespace Howlers
 				default:
 					throw new TsmException("Unknown Index " + oHandler.Index);
 			}
-			return Result;
+			return bDelegated;
 		}
 	}
 }

@@ -75,19 +75,19 @@ namespace Howlers
 		}
 		public override bool ExecuteTransition(TsmHandler oHandler)
 		{
-			bool Result = false;
+			bool bDelegated = false;
 			switch (oHandler.Index)
 			{
 				case 88:
 					Tra_0073_0088(oHandler);
 				break;
 				case 89:
-					Result = true;
+					bDelegated = true;
 				break;
 				default:
 					throw new TsmException("Unknown Index " + oHandler.Index);
 			}
-			return Result;
+			return bDelegated;
 		}
 	}
 }

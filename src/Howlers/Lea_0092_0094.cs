@@ -76,19 +76,19 @@ namespace Howlers
 		/// </summary>
 		public override bool ExecuteTransition(TsmHandler oHandler)
 		{
-			bool Result = false;
+			bool bDelegated = false;
 			switch (oHandler.Index)
 			{
 				case 96:
 					Tra_0092_0096(oHandler);
 				break;
 				case 97:
-					Result = true;
+					bDelegated = true;
 				break;
 				default:
 					throw new TsmException("Unknown Index " + oHandler.Index);
 			}
-			return Result;
+			return bDelegated;
 		}
 	}
 }

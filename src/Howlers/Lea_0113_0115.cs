@@ -83,7 +83,7 @@ namespace Howlers
 		/// </summary>
 		public override bool ExecuteTransition ( TsmRTE.TsmHandler oHandler )
 		{
-			bool bMand = false;
+			bool bDelegated = false;
 			switch ( oHandler.Index )
 			{
 				case 117:
@@ -93,12 +93,12 @@ namespace Howlers
 					Tra_0113_0119 ( oHandler ) ;
 					break;
 				case 118:
-					bMand = true;
+					bDelegated = true;
 					break;
 				default:
 					throw new TsmRTE.TsmException( "Unknown Index " + oHandler.Index );
 			}
-			return bMand;
+			return bDelegated;
 		}
 	}
 }

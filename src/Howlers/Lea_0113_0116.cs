@@ -27,11 +27,11 @@ namespace Howlers
 		}
 		public override bool ExecuteTransition ( TsmRTE.TsmHandler oHandler )
 		{
-			bool bMand = false;
+			bool bDelegated = false;
 			switch ( oHandler.Index )
 			{
 				case 119:
-					bMand = true;
+					bDelegated = true;
 					break;
 				case 118:
 					Tra_0113_0118 ( oHandler ) ;
@@ -39,7 +39,7 @@ namespace Howlers
 				default:
 					throw new TsmRTE.TsmException( "Unknown Index " + oHandler.Index );
 			}
-			return bMand;
+			return bDelegated;
 		}
 	}
 }

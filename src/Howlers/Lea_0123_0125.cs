@@ -129,7 +129,7 @@ namespace Howlers
 		
 		public override bool ExecuteTransition(TsmRTE.TsmHandler oHandler)
 		{
-			bool bOk = false;
+			bool bDelegated = false;
 			
 			switch (oHandler.Index)
 			{
@@ -144,7 +144,7 @@ namespace Howlers
 					// Exit runs before the region performs Check and enters Checking, so the
 					// native registration is dropped first.
 					this.AtExit(oHandler);
-					bOk = true ;
+					bDelegated = true ;
 					break;
 					
 				}
@@ -159,7 +159,7 @@ namespace Howlers
 					throw new TsmRTE.TsmException("Unknown Index " + oHandler.Index);
 				}
 			}
-			return bOk;
+			return bDelegated;
 		}
 	}
 }

@@ -114,7 +114,7 @@ namespace Howlers
 		
 		public override bool ExecuteTransition(TsmRTE.TsmHandler oHandler)
 		{
-			bool bOk = false;
+			bool bDelegated = false;
 			
 			switch (oHandler.Index)
 			{
@@ -128,7 +128,7 @@ namespace Howlers
 				case 129:
 				{
 					// Leaving by 129 needs no exit work in this state.
-					bOk = true ;
+					bDelegated = true ;
 					break;
 					
 				}
@@ -137,7 +137,7 @@ namespace Howlers
 					throw new TsmRTE.TsmException("Unknown Index " + oHandler.Index);
 				}
 			}
-			return bOk;
+			return bDelegated;
 		}
 	}
 }

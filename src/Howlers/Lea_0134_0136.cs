@@ -120,7 +120,7 @@ namespace Howlers
 		
 		public override bool ExecuteTransition(TsmRTE.TsmHandler oHandler)
 		{
-			bool bOk = false;
+			bool bDelegated = false;
 			
 			switch (oHandler.Index)
 			{
@@ -134,7 +134,7 @@ namespace Howlers
 				{
 					// Exit runs before leaving so the native registration is removed.
 					this.AtExit(oHandler);
-					bOk = true ;
+					bDelegated = true ;
 					break;
 					
 				}
@@ -149,7 +149,7 @@ namespace Howlers
 					throw new TsmRTE.TsmException("Unknown Index " + oHandler.Index);
 				}
 			}
-			return bOk;
+			return bDelegated;
 		}
 	}
 }

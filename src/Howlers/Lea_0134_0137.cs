@@ -137,7 +137,7 @@ namespace Howlers
         /// </summary>
         public override bool ExecuteTransition( TsmHandler oHandler )
         {
-            bool bState = false;
+            bool bDelegated = false;
 
             switch( oHandler.Index )
             {
@@ -148,7 +148,7 @@ namespace Howlers
     
                 case 142:
                     {
-                        bState = true; // Cross state transition
+                        bDelegated = true; // Cross state transition
                         break;
                     }
     
@@ -156,7 +156,7 @@ namespace Howlers
                     throw new TsmException( "Unknown Index " + oHandler.Index );
             }
 
-            return bState;
+            return bDelegated;
         }
     }
 }

@@ -189,7 +189,7 @@ namespace Howlers
 
         public override bool ExecuteTransition( TsmHandler oHandler )
         {
-            bool bState = false;
+            bool bDelegated = false;
 
             switch( oHandler.Index )
             {
@@ -199,7 +199,7 @@ namespace Howlers
                         // on entry are released. The self transition 141 does the same through
                         // Tra_0134_0141.
                         AtExit( oHandler );
-                        bState = true; // Cross state transition
+                        bDelegated = true; // Cross state transition
                         break;
                     }
     
@@ -218,7 +218,7 @@ namespace Howlers
                     throw new TsmException( "Unknown Index " + oHandler.Index );
             }
 
-            return bState;
+            return bDelegated;
         }
     }
 }

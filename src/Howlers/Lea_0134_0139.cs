@@ -131,7 +131,7 @@ namespace Howlers
         /// </summary>
         public override bool ExecuteTransition( TsmHandler oHandler )
         {
-            bool bState = false;
+            bool bDelegated = false;
 
             switch( oHandler.Index )
             {
@@ -142,7 +142,7 @@ namespace Howlers
     
                 case 145:
                     {
-                        bState = true; // Cross state transition
+                        bDelegated = true; // Cross state transition
                         break;
                     }
     
@@ -150,7 +150,7 @@ namespace Howlers
                     throw new TsmException( "Unknown Index " + oHandler.Index );
             }
 
-            return bState;
+            return bDelegated;
         }
     }
 }

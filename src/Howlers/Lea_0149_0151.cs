@@ -114,7 +114,7 @@ public class Lea_0149_0151 : TsmRTE.TsmLeaf
 	/// </summary>
 	public override bool ExecuteTransition(TsmRTE.TsmHandler oHandler)
 	{
-		bool res = false;
+		bool bDelegated = false;
 		switch (oHandler.Index)
 		{
 			case 155:
@@ -127,14 +127,14 @@ public class Lea_0149_0151 : TsmRTE.TsmLeaf
 			}
 			case 156:
 			{
-				res = true; break;
+				bDelegated = true; break;
 			}
 			default:
 			{
 				throw new TsmRTE.TsmException("Unknown Index " + oHandler.Index);
 			}
 		}
-		return res;
+		return bDelegated;
 	}
 
 }

@@ -110,13 +110,13 @@ public class Lea_0149_0152 : TsmRTE.TsmLeaf
 	/// </summary>
 	public override bool ExecuteTransition(TsmRTE.TsmHandler oHandler)
 	{
-		bool res = false;
+		bool bDelegated = false;
 		switch (oHandler.Index)
 		{
 			case 157:
 			{
 				AtExit(oHandler);
-				res = true; break;
+				bDelegated = true; break;
 			}
 			case 156:
 			{
@@ -127,7 +127,7 @@ public class Lea_0149_0152 : TsmRTE.TsmLeaf
 				throw new TsmRTE.TsmException("Unknown Index " + oHandler.Index);
 			}
 		}
-		return res;
+		return bDelegated;
 	}
 
 }

@@ -155,7 +155,7 @@ public class Lea_0149_0153 : TsmRTE.TsmLeaf
 	/// </summary>
 	public override bool ExecuteTransition(TsmRTE.TsmHandler oHandler)
 	{
-		bool res = false;
+		bool bDelegated = false;
 		switch (oHandler.Index)
 		{
 			case 157:
@@ -169,14 +169,14 @@ public class Lea_0149_0153 : TsmRTE.TsmLeaf
 			case 158:
 			{
 				AtExit(oHandler);
-				res = true; break;
+				bDelegated = true; break;
 			}
 			default:
 			{
 				throw new TsmRTE.TsmException("Unknown Index " + oHandler.Index);
 			}
 		}
-		return res;
+		return bDelegated;
 	}
 
 }

@@ -106,13 +106,13 @@ public class Lea_0149_0154 : TsmRTE.TsmLeaf
 	/// </summary>
 	public override bool ExecuteTransition(TsmRTE.TsmHandler oHandler)
 	{
-		bool res = false;
+		bool bDelegated = false;
 		switch (oHandler.Index)
 		{
 			case 159:
 			{
 				AtExit(oHandler);
-				res = true; break;
+				bDelegated = true; break;
 			}
 			case 158:
 			{
@@ -123,7 +123,7 @@ public class Lea_0149_0154 : TsmRTE.TsmLeaf
 				throw new TsmRTE.TsmException("Unknown Index " + oHandler.Index);
 			}
 		}
-		return res;
+		return bDelegated;
 	}
 
 }

@@ -131,7 +131,7 @@ namespace Howlers
 		// Transition, TrId : 182.
 		public override bool ExecuteTransition(TsmHandler oHandler)
 		{
-			bool Result = false;
+			bool bDelegated = false;
 
 			switch (oHandler.Index)
 			{
@@ -145,12 +145,12 @@ namespace Howlers
 					// Leaving for Busy stops the native trigger here; the parent carries out the
 					// rest of transition 181.
 					AtExit(oHandler);
-					Result = true;
+					bDelegated = true;
 					break;
 				default:
 					throw new TsmException("Unknown Index " + oHandler.Index);
 			}
-			return Result;
+			return bDelegated;
 		}
 
 	}

@@ -37,7 +37,7 @@ namespace Howlers
 		// Transition, TrId : 178.
 		public override bool ExecuteTransition(TsmHandler oHandler)
 		{
-			bool Result = false;
+			bool bDelegated = false;
 
 			switch (oHandler.Index)
 			{
@@ -49,7 +49,7 @@ namespace Howlers
 				default:
 					throw new TsmException("Unknown Index " + oHandler.Index);
 			}
-			return Result;
+			return bDelegated;
 		}
 
 	}

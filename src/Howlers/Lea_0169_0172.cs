@@ -38,7 +38,7 @@ namespace Howlers
 		// Transition, TrId : 187.
 		public override bool ExecuteTransition(TsmHandler oHandler)
 		{
-			bool Result = false;
+			bool bDelegated = false;
 
 			switch (oHandler.Index)
 			{
@@ -48,7 +48,7 @@ namespace Howlers
 				default:
 					throw new TsmException("Unknown Index " + oHandler.Index);
 			}
-			return Result;
+			return bDelegated;
 		}
 
 	}

@@ -77,7 +77,7 @@ namespace Howlers
 	    }
 	}
 	public override bool ExecuteTransition (TsmHandler oHandler) {
-	    bool bInterruption = false;
+	    bool bDelegated = false;
 	    switch (oHandler.Index) {
 	    case 212:
 		Tra_0193_0212 (oHandler);
@@ -88,12 +88,12 @@ namespace Howlers
 	    // Leaving Idle needs no AtExit work since Idle arms no natives; returning true hands the
 	    // move upward.
 	    case 213:
-		bInterruption = true;
+		bDelegated = true;
 		break;
 	    default:
 		throw new TsmException ("Unknown Index " + oHandler.Index);
 	    }
-	    return bInterruption;
+	    return bDelegated;
 	}
 }
 }

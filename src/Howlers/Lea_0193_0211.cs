@@ -84,13 +84,13 @@ namespace Howlers {
 	}
 	public override bool ExecuteTransition (TsmHandler oHandler) 
         {
-	    bool bInterruption = false;
+	    bool bDelegated = false;
 	    switch (oHandler.Index) 
             {
 	    // Exit releases native 215 before the outer region moves on.
 	    case 215: //  ( Stopping > ) => ()
 		AtExit (oHandler);
-		bInterruption = true;
+		bDelegated = true;
 		break;
 	    case 216: //  ( (1) Stopping ) => ()
 		Tra_0193_0216 (oHandler);
@@ -98,7 +98,7 @@ namespace Howlers {
 	    default:
 		throw new TsmException ("Unknown Index " + oHandler.Index);
 	    }
-	    return bInterruption;
+	    return bDelegated;
 	}
 }
 }

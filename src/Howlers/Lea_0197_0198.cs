@@ -127,7 +127,7 @@ namespace Howlers
 
         public override bool ExecuteTransition( TsmHandler oHandler )
         {
-            bool bState = false;
+            bool bDelegated = false;
 
             switch( oHandler.Index )
             {
@@ -136,7 +136,7 @@ namespace Howlers
                         // Exit releases the native registered on entry before the cross transition
                         // leaves this leaf.
                         AtExit( oHandler );
-                        bState = true; // Cross state transition
+                        bDelegated = true; // Cross state transition
                         break;
                     }
     
@@ -149,7 +149,7 @@ namespace Howlers
                     throw new TsmException( "Unknown Index " + oHandler.Index );
             }
 
-            return bState;
+            return bDelegated;
         }
     }
 }

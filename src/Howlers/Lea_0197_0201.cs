@@ -160,7 +160,7 @@ namespace Howlers {
 	/// </summary>
 	public override bool ExecuteTransition (TsmHandler oHandler) 
         {
-	    bool bInterruption = false;
+	    bool bDelegated = false;
 	    switch (oHandler.Index) 
             {
 	    case 209: //  ( (1) Busy ) => ()
@@ -169,27 +169,27 @@ namespace Howlers {
 	    // Each outgoing index runs AtExit to release native 205 before the target is entered.
 	    case 205:
 		AtExit (oHandler);
-		bInterruption = true;
+		bDelegated = true;
 		break;
 	    case 204: //  ( > Busy ) => ()
 		Tra_0197_0204 (oHandler);
 		break;
 	    case 208:
 		AtExit (oHandler);
-		bInterruption = true;
+		bDelegated = true;
 		break;
 	    case 207:
 		AtExit (oHandler);
-		bInterruption = true;
+		bDelegated = true;
 		break;
 	    case 206:
 		AtExit (oHandler);
-		bInterruption = true;
+		bDelegated = true;
 		break;
 	    default:
 		throw new TsmException ("Unknown Index " + oHandler.Index);
 	    }
-	    return bInterruption;
+	    return bDelegated;
 	}
 }
 }

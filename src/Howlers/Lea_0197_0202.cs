@@ -82,12 +82,12 @@ public class Lea_0197_0202 : TsmLeaf
 	}
     }
     public override bool ExecuteTransition (TsmHandler oHandler) {
-	bool bInterruption = false;
+	bool bDelegated = false;
 	switch (oHandler.Index) {
 	// Leaving Pausing; the region then reports CbPaused and re-enters Busy.
 	case 204:
 	    AtExit (oHandler);
-	    bInterruption = true;
+	    bDelegated = true;
 	    break;
 	case 208: //  ( (1) Pausing ) => ()
 	    Tra_0197_0208 (oHandler);
@@ -95,7 +95,7 @@ public class Lea_0197_0202 : TsmLeaf
 	default:
 	    throw new TsmException ("Unknown Index " + oHandler.Index);
 	}
-	return bInterruption;
+	return bDelegated;
     }
 }
 }

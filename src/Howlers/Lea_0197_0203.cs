@@ -34,7 +34,7 @@ namespace Howlers
 	}
 	public override bool ExecuteTransition (TsmHandler oHandler) 
         {
-	    bool bInterruption = false;
+	    bool bDelegated = false;
 	    switch (oHandler.Index) 
             {
 	    case 206: //  ( (1) Test ) => ()
@@ -43,7 +43,7 @@ namespace Howlers
 	    default:
 		throw new TsmException ("Unknown Index " + oHandler.Index);
 	    }
-	    return bInterruption;
+	    return bDelegated;
 	}
 }
 }

@@ -62,7 +62,7 @@ namespace Howlers
 		/// </summary>
 		public override bool ExecuteTransition ( TsmRTE.TsmHandler oHandler )
 		{
-			bool bMand = false;
+			bool bDelegated = false;
 			switch ( oHandler.Index )
 			{
 				case 117:
@@ -77,7 +77,7 @@ namespace Howlers
 				default:
 					throw new TsmRTE.TsmException( "Unknown Index " + oHandler.Index );
 			}
-			return bMand;
+			return bDelegated;
 		}
 	}
 }

@@ -96,7 +96,7 @@ namespace Howlers
 		
 		public override bool ExecuteTransition(TsmRTE.TsmHandler oHandler)
 		{
-			bool bOk = false;
+			bool bDelegated = false;
 			
 			switch (oHandler.Index)
 			{
@@ -123,7 +123,7 @@ namespace Howlers
 					throw new TsmRTE.TsmException("Unknown Index " + oHandler.Index);
 				}
 			}
-			return bOk;
+			return bDelegated;
 		}
 	}
 }

@@ -135,7 +135,7 @@ public class Reg_0148_0149 : TsmRTE.TsmRegion
 	/// </summary>
 	public override bool ExecuteTransition(TsmRTE.TsmHandler oHandler)
 	{
-		bool res = false;
+		bool bDelegated = false;
 		switch (oHandler.Index)
 		{
 			case 155:
@@ -163,7 +163,7 @@ public class Reg_0148_0149 : TsmRTE.TsmRegion
 				throw new TsmRTE.TsmException("Unknown Index " + oHandler.Index);
 			}
 		}
-		return res;
+		return bDelegated;
 	}
 
 }

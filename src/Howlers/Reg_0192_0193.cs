@@ -118,7 +118,7 @@ namespace Howlers
 	}
 	public override bool ExecuteTransition (TsmHandler oHandler) 
         {
-	    bool bInterruption = false;
+	    bool bDelegated = false;
 	    switch (oHandler.Index) 
             {
 	    case 212: //  ( (3) Idle ) => ()
@@ -142,7 +142,7 @@ namespace Howlers
 	    default:
 		throw new TsmException ("Unknown Index " + oHandler.Index);
 	    }
-	    return bInterruption;
+	    return bDelegated;
 	}
 }
 }

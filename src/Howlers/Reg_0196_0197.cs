@@ -112,7 +112,7 @@ namespace Howlers
 	}
 	public override bool ExecuteTransition (TsmHandler oHandler) 
         {
-	    bool bInterruption = false;
+	    bool bDelegated = false;
 	    switch (oHandler.Index) 
             {
 	    case 214:
@@ -134,7 +134,7 @@ namespace Howlers
 	    // over at the junction.
 	    case 207:
 		mCurrentState = null;
-		bInterruption = true;
+		bDelegated = true;
 		break;
 	    case 213:
 		Tra_0193_0213 (oHandler);
@@ -145,7 +145,7 @@ namespace Howlers
 	    default:
 		throw new TsmException ("Unknown Index " + oHandler.Index);
 	    }
-	    return bInterruption;
+	    return bDelegated;
 	}
 }
 }
