@@ -18,7 +18,7 @@ public Lea_0049_0053(TsmBase oParent)
    TsmParent = oParent;
 
    mNrTransitions = 1;
-   mTransitions = new TsmTransition[1];
+   mTransitions = new TsmTransition[mNrTransitions];
    // Again has a single outgoing transition, index 57, which leaves the nested machine through
    // Exit1.
    mTransitions[0] = new TsmTransition( 57, "( CheckerFsm > SubFsm >> Again ) => ( CheckerFsm > SubFsm > Exit1 )");
@@ -168,7 +168,7 @@ public Con_0048_0058(TsmBase oParent)
    TsmParent = oParent;
 
    mNrTransitions = 1;
-   mTransitions = new TsmTransition[1];
+   mTransitions = new TsmTransition[mNrTransitions];
    mTransitions[0] = new TsmTransition( 56, "( CheckerFsm > SubFsm > Entry1 ) => ( CheckerFsm > SubFsm >> Again )");
 
    }
@@ -303,7 +303,7 @@ public Sub_0024_0026(TsmBase oParent)
    // region state are separate.
    oFsm = new Fsm_0023_0048(this);
    mNrTransitions = 1;
-   mTransitions = new TsmTransition[1];
+   mTransitions = new TsmTransition[mNrTransitions];
    mTransitions[0] = new TsmTransition( 44, "( CheckerFsm >> SF_1 ) => ( CheckerFsm >> SF_2 > ConnEntryRef )");
 
    }
@@ -393,7 +393,7 @@ public Con_0027_0029(TsmBase oParent)
    TsmParent = oParent;
 
    mNrTransitions = 1;
-   mTransitions = new TsmTransition[1];
+   mTransitions = new TsmTransition[mNrTransitions];
    mTransitions[0] = new TsmTransition( 45, "( CheckerFsm >> SF_2 > ConnExitRef ) => ( CheckerFsm >> Loop )");
 
    }
@@ -504,7 +504,7 @@ public Ini_0031_0032(TsmBase oParent)
    TsmParent = oParent;
 
    mNrTransitions = 1;
-   mTransitions = new TsmTransition[1];
+   mTransitions = new TsmTransition[mNrTransitions];
    // The composite always starts in Leaf via index 35.
    mTransitions[0] = new TsmTransition( 35, "( CheckerFsm >> Composite >> InitialState ) => ( CheckerFsm >> Composite >> Leaf )");
 
@@ -598,7 +598,7 @@ public Lea_0031_0034(TsmBase oParent)
    TsmParent = oParent;
 
    mNrTransitions = 1;
-   mTransitions = new TsmTransition[1];
+   mTransitions = new TsmTransition[mNrTransitions];
    mTransitions[0] = new TsmTransition( 36, "( CheckerFsm >> Composite >> Leaf ) => ( CheckerFsm >> Composite >> FinalState )");
 
    }
@@ -727,7 +727,7 @@ public Com_0024_0030(TsmBase oParent)
    mRegions.Add( oReg_0030_0031 );
 
    mNrTransitions = 1;
-   mTransitions = new TsmTransition[1];
+   mTransitions = new TsmTransition[mNrTransitions];
    mTransitions[0] = new TsmTransition( 43, "( CheckerFsm >> Composite ) => ( CheckerFsm >> SF_1 )");
 
    }
@@ -789,7 +789,7 @@ public Lea_0024_0037(TsmBase oParent)
    TsmParent = oParent;
 
    mNrTransitions = 1;
-   mTransitions = new TsmTransition[1];
+   mTransitions = new TsmTransition[mNrTransitions];
    // A Check request (port 22, command 1) is the only event that moves Idle to Checking.
    mTransitions[0] = new TsmTransition( 41, "( CheckerFsm >> Idle ) => ( CheckerFsm >> Checking ) : pp_checker->Check");
 
@@ -902,7 +902,7 @@ public Lea_0024_0038(TsmBase oParent)
    TsmParent = oParent;
 
    mNrTransitions = 2;
-   mTransitions = new TsmTransition[2];
+   mTransitions = new TsmTransition[mNrTransitions];
    mTransitions[0] = new TsmTransition( 42, "( CheckerFsm >> Checking ) => ( CheckerFsm >> Idle )");
    // Two transitions leave Checking: 42 to Idle with no trigger, and 46 to Loop when another Check
    // request arrives.
@@ -1011,7 +1011,7 @@ public Lea_0024_0039(TsmBase oParent)
    TsmParent = oParent;
 
    mNrTransitions = 1;
-   mTransitions = new TsmTransition[1];
+   mTransitions = new TsmTransition[mNrTransitions];
    // Loop has only one exit, index 47 into Composite, and it is requested as soon as Loop is
    // entered.
    mTransitions[0] = new TsmTransition( 47, "( CheckerFsm >> Loop ) => ( CheckerFsm >> Composite )");

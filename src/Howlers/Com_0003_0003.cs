@@ -17,7 +17,7 @@ public class Com_0003_0003 : TsmRTE.TsmPComponent
 		InsSlaveServer.IsMock = true;
 
         mNrClasses = 1;
-        mClasses = new TsmRTE.TsmClass[1];
+        mClasses = new TsmRTE.TsmClass[mNrClasses];
         mClasses[0] = InsSlaveServer;
 	}
 

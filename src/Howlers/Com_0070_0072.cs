@@ -21,7 +21,7 @@ namespace Howlers
 			mRegions.Add(oReg_0072_0073);
 			mRegions.Add(oReg_0072_0092);
 			mNrTransitions = 1;
-			mTransitions = new TsmTransition[1];
+			mTransitions = new TsmTransition[mNrTransitions];
 			mTransitions[0] = new TsmTransition(103, "( HowlersFsm >> Active ) => ( HowlersFsm >> Stopping ) : pp_howlers->Stop");
 		}
 		public void Tra_0070_0104(TsmHandler oHandler)

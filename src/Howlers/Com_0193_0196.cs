@@ -17,7 +17,7 @@ namespace Howlers
 	    mRegions.Add (oReg_0196_0197);
 
 	    mNrTransitions = 1;
-	    mTransitions   = new TsmTransition[1];
+	    mTransitions   = new TsmTransition[mNrTransitions];
 	    mTransitions[0] = new TsmTransition (216, "( HowlersServerPsm >> Active ) => ( HowlersServerPsm >> Stopping ) : Stop");
 	}
 	/// <summary>

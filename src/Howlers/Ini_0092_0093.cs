@@ -12,7 +12,7 @@ namespace Howlers
 			TsmName = "InitialState";
 			TsmParent = oParent;
 			mNrTransitions = 1;
-			mTransitions = new TsmTransition[1];
+			mTransitions = new TsmTransition[mNrTransitions];
 			mTransitions[0] = new TsmTransition(96, "( HowlersFsm >> Active >> InitialState ) => ( HowlersFsm >> Active >> Wait )");
 		}
 		public override void Initial(TsmHandler oHandler)

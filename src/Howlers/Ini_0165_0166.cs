@@ -13,7 +13,7 @@ namespace Howlers
 			TsmName = "InitialState";
 			TsmParent = oParent;
 			mNrTransitions = 1;
-			mTransitions = new TsmTransition[1];
+			mTransitions = new TsmTransition[mNrTransitions];
 			mTransitions[0] = new TsmTransition(185, "( HowlersClientPsm >> InitialState ) => ( HowlersClientPsm >> Idle )");
 		}
 

@@ -11,7 +11,7 @@ namespace Howlers
 			TsmName = "JuncState";
 			TsmParent = oParent;
 			mNrTransitions = 1;
-			mTransitions = new TsmTransition[1];
+			mTransitions = new TsmTransition[mNrTransitions];
 			// A junction with one outgoing branch, so it always leads on to Active >> Slow.
 			mTransitions[0] = new TsmTransition(187, "( HowlersClientPsm >> JuncState ) => ( HowlersClientPsm >> Active >> Slow )");
 		}

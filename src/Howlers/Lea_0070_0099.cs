@@ -13,7 +13,7 @@ namespace Howlers
 			TsmName = "Idle";
 			TsmParent = oParent;
 			mNrTransitions = 1;
-			mTransitions = new TsmTransition[1];
+			mTransitions = new TsmTransition[mNrTransitions];
 			mTransitions[0] = new TsmTransition(104, "( HowlersFsm >> Idle ) => ( HowlersFsm >> Active ) : pp_howlers->Start");
 		}
 		public void Tra_0070_0101(TsmHandler oHandler)

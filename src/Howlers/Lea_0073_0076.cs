@@ -12,7 +12,7 @@ public class Lea_0073_0076 : TsmRTE.TsmLeaf
 		TsmParent = oParent;
 
 		mNrTransitions = 1;
-        mTransitions = new TsmRTE.TsmTransition[1];
+        mTransitions = new TsmRTE.TsmTransition[mNrTransitions];
         mTransitions[0] = new TsmRTE.TsmTransition(87, "( HowlersFsm >> Active >> Starting ) => ( HowlersFsm >> Active >> Busy ) : rp_slave->CbStarted");
 	}
 

@@ -13,7 +13,7 @@ namespace Howlers
 			TsmName = "Busy";
 			TsmParent = oParent;
 			mNrTransitions = 4;
-			mTransitions = new TsmTransition[4];
+			mTransitions = new TsmTransition[mNrTransitions];
 			mTransitions[0] = new TsmTransition(86, "( HowlersFsm >> Active >> Busy ) => ( HowlersFsm >> Active >> Pausing ) : pp_howlers->Pause");
 			mTransitions[1] = new TsmTransition(91, "( HowlersFsm >> Active >> Busy ) => ( HowlersFsm >> Active >> JuncState ) : pp_howlers->Slow");
 			mTransitions[2] = new TsmTransition(85, "( HowlersFsm >> Active >> Busy ) => ( HowlersFsm >> Active >> Test ) : pp_howlers->Test");

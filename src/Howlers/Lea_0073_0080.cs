@@ -12,7 +12,7 @@ namespace Howlers
 			TsmName = "Pausing";
 			TsmParent = oParent;
 			mNrTransitions = 1;
-			mTransitions = new TsmTransition[1];
+			mTransitions = new TsmTransition[mNrTransitions];
 			mTransitions[0] = new TsmTransition(83, "( HowlersFsm >> Active >> Pausing ) => ( HowlersFsm >> Active >> Busy )");
 		}
 		/// <summary>

@@ -13,7 +13,7 @@ namespace Howlers
 			TsmName = "Test";
 			TsmParent = oParent;
 			mNrTransitions = 1;
-			mTransitions = new TsmTransition[1];
+			mTransitions = new TsmTransition[mNrTransitions];
 			mTransitions[0] = new TsmTransition(88, "( HowlersFsm >> Active >> Test ) => ( HowlersFsm >> Active >> Again )");
 		}
 		/// <summary>

@@ -13,7 +13,7 @@ namespace Howlers
 			TsmName = "Again";
 			TsmParent = oParent;
 			mNrTransitions = 1;
-			mTransitions = new TsmTransition[1];
+			mTransitions = new TsmTransition[mNrTransitions];
 			mTransitions[0] = new TsmTransition(89, "( HowlersFsm >> Active >> Again ) => ( HowlersFsm >> Active >> Test ) : rp_checker->CbChecked");
 		}
 		public void Tra_0073_0088(TsmHandler oHandler)

@@ -13,7 +13,7 @@ namespace Howlers
 			TsmName = "Wait";
 			TsmParent = oParent;
 			mNrTransitions = 1;
-			mTransitions = new TsmTransition[1];
+			mTransitions = new TsmTransition[mNrTransitions];
 			mTransitions[0] = new TsmTransition(97, "( HowlersFsm >> Active >> Wait ) => ( HowlersFsm >> Active >> Info ) : rp_slave->CbStarted");
 		}
 		public void Tra_0092_0096(TsmHandler oHandler)

@@ -13,7 +13,7 @@ namespace Howlers
 			TsmName = "Info";
 			TsmParent = oParent;
 			mNrTransitions = 1;
-			mTransitions = new TsmTransition[1];
+			mTransitions = new TsmTransition[mNrTransitions];
 			mTransitions[0] = new TsmTransition(98, "( HowlersFsm >> Active >> Info ) => ( HowlersFsm >> Active >> Info ) : pp_howlers->GetInfo");
 		}
 		public override void Initial(TsmHandler oHandler)

@@ -12,7 +12,7 @@ public class Lea_0149_0151 : TsmRTE.TsmLeaf
 		TsmParent = oParent;
 
 		mNrTransitions = 1;
-        mTransitions = new TsmRTE.TsmTransition[1];
+        mTransitions = new TsmRTE.TsmTransition[mNrTransitions];
         mTransitions[0] = new TsmRTE.TsmTransition(156, "( SlaveServerPsm >> Idle ) => ( SlaveServerPsm >> Starting ) : Start");
 	}
 

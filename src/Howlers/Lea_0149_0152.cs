@@ -17,7 +17,7 @@ public class Lea_0149_0152 : TsmRTE.TsmLeaf
 		TsmParent = oParent;
 
 		mNrTransitions = 1;
-        mTransitions = new TsmRTE.TsmTransition[1];
+        mTransitions = new TsmRTE.TsmTransition[mNrTransitions];
         mTransitions[0] = new TsmRTE.TsmTransition(157, "( SlaveServerPsm >> Starting ) => ( SlaveServerPsm >> Busy )");
 	}
 

@@ -16,7 +16,7 @@ public class Lea_0149_0153 : TsmRTE.TsmLeaf
 		// Transition 0 is the self loop 160, transition 1 is 158 for Stop; Port___Stop marks index
 		// 1.
 		mNrTransitions = 2;
-        mTransitions = new TsmRTE.TsmTransition[2];
+        mTransitions = new TsmRTE.TsmTransition[mNrTransitions];
         mTransitions[0] = new TsmRTE.TsmTransition(160, "( SlaveServerPsm >> Busy ) => ( SlaveServerPsm >> Busy )");
         mTransitions[1] = new TsmRTE.TsmTransition(158, "( SlaveServerPsm >> Busy ) => ( SlaveServerPsm >> Stopping ) : Stop");
 	}

@@ -14,7 +14,7 @@ public class Lea_0149_0154 : TsmRTE.TsmLeaf
 		TsmParent = oParent;
 
 		mNrTransitions = 1;
-        mTransitions = new TsmRTE.TsmTransition[1];
+        mTransitions = new TsmRTE.TsmTransition[mNrTransitions];
         mTransitions[0] = new TsmRTE.TsmTransition(159, "( SlaveServerPsm >> Stopping ) => ( SlaveServerPsm >> Idle )");
 	}
 

@@ -16,7 +16,7 @@ namespace Howlers
 			TsmName = "Starting";
 			TsmParent = oParent;
 			mNrTransitions = 2;
-			mTransitions = new TsmTransition[2];
+			mTransitions = new TsmTransition[mNrTransitions];
 			mTransitions[0] = new TsmTransition(182, "( HowlersClientPsm >> Active >> Starting ) => ( HowlersClientPsm >> Active >> Starting )");
 			mTransitions[1] = new TsmTransition(181, "( HowlersClientPsm >> Active >> Starting ) => ( HowlersClientPsm >> Active >> Busy ) : CbStarted");
 		}

@@ -15,7 +15,7 @@ namespace Howlers
 	    TsmParent = oParent;
 
 	    mNrTransitions = 1;
-	    mTransitions   = new TsmTransition[1];
+	    mTransitions   = new TsmTransition[mNrTransitions];
 	    mTransitions[0] = new TsmTransition (213, "( HowlersServerPsm >> Idle ) => ( HowlersServerPsm >> Active >> Starting ) : Start");
 	}
 	/// <summary>

@@ -14,7 +14,7 @@ namespace Howlers {
 	    TsmParent = oParent;
 	
 	    mNrTransitions = 1;
-	    mTransitions   = new TsmTransition[1];
+	    mTransitions   = new TsmTransition[mNrTransitions];
 	    mTransitions[0] = new TsmTransition (215, "( HowlersServerPsm >> Stopping ) => ( HowlersServerPsm >> Idle )");
 	}
 

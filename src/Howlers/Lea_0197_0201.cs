@@ -17,7 +17,7 @@ namespace Howlers {
 	    // mNrTransitions must match the array length; slot order is what the bVisit marks below
 	    // index into.
 	    mNrTransitions = 4;
-	    mTransitions   = new TsmTransition[4];
+	    mTransitions   = new TsmTransition[mNrTransitions];
 	    mTransitions[0] = new TsmTransition (205, "( HowlersServerPsm >> Active >> Busy ) => ( HowlersServerPsm >> Active >> OutSync )");
 	    mTransitions[1] = new TsmTransition (208, "( HowlersServerPsm >> Active >> Busy ) => ( HowlersServerPsm >> Active >> Pausing ) : Pause");
 	    mTransitions[2] = new TsmTransition (207, "( HowlersServerPsm >> Active >> Busy ) => ( HowlersServerPsm >> JuncState ) : Slow");

@@ -16,7 +16,7 @@ public class Lea_0197_0202 : TsmLeaf
 	TsmParent = oParent;
 	
 	mNrTransitions = 1;
-	mTransitions   = new TsmTransition[1];
+	mTransitions   = new TsmTransition[mNrTransitions];
 	mTransitions[0] = new TsmTransition (204, "( HowlersServerPsm >> Active >> Pausing ) => ( HowlersServerPsm >> Active >> Busy )");
     }
     public override void Initial (TsmHandler oHandler) 

@@ -15,7 +15,7 @@ namespace Howlers {
 	    TsmParent = oParent;
 
 	    mNrComponents = 2;
-	    mComponents   = new TsmComponent[2];
+	    mComponents   = new TsmComponent[mNrComponents];
 
 	    ExecEnv1 = new Com_0002_0008 (this, "ExecEnv1");
 	    mComponents[0] = ExecEnv1;
